@@ -1,0 +1,7 @@
+using UnityEngine;
+
+//ボタンの引数
+public class AppButtonManager : MonoBehaviour
+{
+    public int intArgument;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+//トップ画面のフラグ
+public class TopSceneController : MonoBehaviour
+{
+    public static bool TopSceneFlg;
+}
