@@ -44,17 +44,23 @@ public static class Host
     public static void BuildBoot(string dataFolder)
     {
         Make<AppMainManager>("AppMainManager");
-        Make<GameDataManager>("GameDataManager", setup: c => c.C_GameData = new[]
-        {
-            new GameDataManager.ClassGameData { PrsDataName = "Gallery" },
-            new GameDataManager.ClassGameData { PrsDataName = "Results" }
-        });
+        BuildGameData();
         Make<CSVReader>("CSVReader", setup: c =>
         {
             Set(c, "CSV_Question", new TextAsset(File.ReadAllText(Path.Combine(dataFolder, "CSV_Question.csv"))));
             Set(c, "CSV_Results", new TextAsset(File.ReadAllText(Path.Combine(dataFolder, "CSV_Results.csv"))));
         });
         Make<AudioManager>("AudioManager");
+    }
+
+    //セーブデータ（GalleryとResults）
+    public static GameDataManager BuildGameData()
+    {
+        return Make<GameDataManager>("GameDataManager", setup: c => c.C_GameData = new[]
+        {
+            new GameDataManager.ClassGameData { PrsDataName = "Gallery" },
+            new GameDataManager.ClassGameData { PrsDataName = "Results" }
+        });
     }
 
     //MainPanelとその_SettingObject、EffectPanel

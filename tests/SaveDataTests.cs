@@ -3,12 +3,6 @@ using Xunit;
 
 public class SaveDataTests : GameTest
 {
-    static GameDataManager NewGameDataManager() => Host.Make<GameDataManager>("GameDataManager", setup: c => c.C_GameData = new[]
-    {
-        new GameDataManager.ClassGameData { PrsDataName = "Gallery" },
-        new GameDataManager.ClassGameData { PrsDataName = "Results" }
-    });
-
     [Fact]
     public void AppMainManager_FirstIsKeptAcrossLoads_SecondIsDestroyedAtFrameEnd()
     {
@@ -33,7 +27,7 @@ public class SaveDataTests : GameTest
     public void GameDataManager_WritesMissingKeys_SavesOneFlag_AndKeepsItAcrossRestart()
     {
         PlayerPrefs.SetString("Results", "010000000");
-        GameDataManager C_Data = NewGameDataManager();
+        GameDataManager C_Data = Host.BuildGameData();
         Assert.Equal("000000000", PlayerPrefs.GetString("Gallery"));
         Assert.Equal("010000000", C_Data._ReturnGameData("Results"));
 
@@ -46,13 +40,13 @@ public class SaveDataTests : GameTest
         Assert.False(PlayerPrefs.HasKey("Unknown"));
 
         Engine.Reset();
-        Assert.Equal("001000000", NewGameDataManager()._ReturnGameData("Gallery"));
+        Assert.Equal("001000000", Host.BuildGameData()._ReturnGameData("Gallery"));
     }
 
     [Fact]
     public void GameDataManager_SetAllAndDeleteAll_SaveEveryEntryAndEnableButtons()
     {
-        GameDataManager C_Data = NewGameDataManager();
+        GameDataManager C_Data = Host.BuildGameData();
         C_Data.setAllPlayerPrefs();
         Assert.Equal("111111111", PlayerPrefs.GetString("Results"));
         Assert.True(BtnActController.AppButtonFlg);
