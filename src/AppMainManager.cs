@@ -24,7 +24,7 @@ public class AppMainManager : MonoBehaviour
     }
     public void Awake()
     {
-        if (myInstance == null)
+        if (myInstance == null || myInstance == this)
         {
             myInstance = this;
             //リロードをしても破棄されないように設定

@@ -42,7 +42,7 @@ public class GameDataManager : MonoBehaviour
 
     private void Awake()
     {
-        if (null == myInstance)
+        if (null == myInstance || myInstance == this)
         {
             //このインスタンスを代入する
             myInstance = this;

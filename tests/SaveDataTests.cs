@@ -23,6 +23,29 @@ public class SaveDataTests : GameTest
         Assert.Same(C_First, AppMainManager.Instance);
     }
 
+    //Awakeより先にInstanceを読むコンポーネント
+    class ReadsInstances : MonoBehaviour
+    {
+        void Awake() { Assert.NotNull(AppMainManager.Instance); Assert.NotNull(GameDataManager.Instance); }
+    }
+
+    [Fact]
+    public void Managers_ReadBeforeTheirAwake_StillSetUpAndLoad()
+    {
+        GameObject goScene = new GameObject("Scene");
+        goScene.SetActive(false);
+        Host.Child(goScene.transform, "Reader").AddComponent<ReadsInstances>();
+        AppMainManager C_App = Host.Child(goScene.transform, "AppMainManager").AddComponent<AppMainManager>();
+        Host.Child(goScene.transform, "GameDataManager").AddComponent<GameDataManager>().C_GameData =
+            new[] { new GameDataManager.ClassGameData { PrsDataName = "Gallery" } };
+        goScene.SetActive(true);
+        Engine.Step(0.1f);
+
+        Assert.True(C_App != null);
+        Assert.True(BtnActController.AppButtonFlg && BtnActController.GameButtonFlg);
+        Assert.Equal("000000000", GameDataManager.Instance._ReturnGameData("Gallery"));
+    }
+
     [Fact]
     public void GameDataManager_WritesMissingKeys_SavesOneFlag_AndKeepsItAcrossRestart()
     {
