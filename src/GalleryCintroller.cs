@@ -43,7 +43,7 @@ public class GalleryCintroller : MonoBehaviour {
         LoopCount = strGalleryData.Length;
 
         {
-            GameObject QESURTObj;
+            GameObject ResultObj;
 
             for (int intLoopCount = 1; intLoopCount <= LoopCount; intLoopCount++)
             {
@@ -51,23 +51,23 @@ public class GalleryCintroller : MonoBehaviour {
                 if (strGalleryData[intLoopCount - 1] == '1')
                 {
                     // Entries stack downward 95 units apart: the third entry sits at y = -190.
-                    QESURTObj = MyLibrary.MyMethod._ObjectInstanceStartRetrun(
+                    ResultObj = MyLibrary.MyMethod._ObjectInstanceStartRetrun(
                       PrefaObjectO, ParentObj_1.transform, Vector3.one, new Vector3(0, SetNumValue * (intLoopCount - 1), 0)
                     );
 
                     // The 1-based position is handed to the button, so entry 3 carries 3 and uses
                     // sprite GalleryButton3.
-                    QESURTObj.GetComponent<AppButtonManager>().intArgument = intLoopCount;
-                    QESURTObj.transform.FindChild("img").GetComponent<UISprite>().spriteName
+                    ResultObj.GetComponent<AppButtonManager>().intArgument = intLoopCount;
+                    ResultObj.transform.FindChild("img").GetComponent<UISprite>().spriteName
                       = "GalleryButton" + intLoopCount.ToString("0");
                 }
                 else
                 {
 
-                    QESURTObj = MyLibrary.MyMethod._ObjectInstanceStartRetrun(
+                    ResultObj = MyLibrary.MyMethod._ObjectInstanceStartRetrun(
                     PrefaObjectS, ParentObj_1.transform, Vector3.one, new Vector3(0, SetNumValue * (intLoopCount - 1), 0));
                 }
-                QESURTObj = null;
+                ResultObj = null;
             }
         }
 

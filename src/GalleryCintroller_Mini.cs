@@ -34,17 +34,17 @@ public class GalleryCintroller_Mini : MonoBehaviour
         GameObject PrefaObjectS = Resources.Load("Gallery/GalleryCLOSE") as GameObject;
 
         {
-            GameObject QESURTObj;
+            GameObject ResultObj;
 
             for (int intLoopCount = 1; intLoopCount <= LoopCount; intLoopCount++)
             {
                 if (strGalleryData[intLoopCount - 1] == '1')
                 {
-                    QESURTObj = MyLibrary.MyMethod._ObjectInstanceStartRetrun(
+                    ResultObj = MyLibrary.MyMethod._ObjectInstanceStartRetrun(
                       PrefaObjectO, ParentObj_1.transform, Vector3.one, new Vector3(0, SetNumValue * (intLoopCount - 1), 0)
                     );
 
-                    QESURTObj.GetComponent<AppButtonManager>().intArgument = intLoopCount;
+                    ResultObj.GetComponent<AppButtonManager>().intArgument = intLoopCount;
                     // Positions 1 to 5 map to A to E; every position from 6 on shares F.
                     if (intLoopCount == 1) { letter = "A"; }
                     else if (intLoopCount == 2) { letter = "B"; }
@@ -53,15 +53,15 @@ public class GalleryCintroller_Mini : MonoBehaviour
                     else if (intLoopCount == 5) { letter = "E"; }
                     else { letter = "F"; }
                     // The sprite sits on the root object here, not on an "img" child.
-                    QESURTObj.GetComponent<UISprite>().spriteName = "ResultList_" + letter;
+                    ResultObj.GetComponent<UISprite>().spriteName = "ResultList_" + letter;
                 }
                 else
                 {
 
-                    QESURTObj = MyLibrary.MyMethod._ObjectInstanceStartRetrun(
+                    ResultObj = MyLibrary.MyMethod._ObjectInstanceStartRetrun(
                     PrefaObjectS, ParentObj_1.transform, Vector3.one, new Vector3(0, SetNumValue * (intLoopCount - 1), 0));
                 }
-                QESURTObj = null;
+                ResultObj = null;
             }
         }
 
